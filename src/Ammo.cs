@@ -5,11 +5,8 @@ using UnityEngine;
 /// </summary>
 public class Ammo : DestructiblePickUp
 {
-    /// <summary>
-    /// Sets rangedAtk, not the ammo field the HUD shows.
-    /// </summary>
     override sealed protected void Use(Player player)
     {
-        player.rangedAtk = 6;
+        player.ammo = 6;
     }
 }
