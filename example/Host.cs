@@ -252,12 +252,12 @@ public static class Host
         Box(m, 2f, 3f, true);
         animator = m.AddComponent<Animator>();
         minotaur = m.AddComponent<MinoAi>();
-        minotaur.atkRange = 4f;
+        minotaur.atkRange = 3.2f;
         wall = Make("Wall", 105f, 5f);
         Box(wall, 2f, 10f, false);
         m.AddComponent<KillMeMinotaur>().wall = wall;
         Engage(m, 20f);
-        Weapon(m, 1f, 2.3f, false);
+        Weapon(m, 1f, 2.4f, false);
         animator.AddState("Attack", "Immobile", 1.2f);
         animator.AddState("Parried", "Vulnerable", 2f);
         animator.AddState("Hurt", "", 0.3f);
