@@ -153,7 +153,7 @@ public static class Host
         return g;
     }
 
-    /// <summary>A weapon child: an enemy's reaches from 0.6 to 1.3 in front, the sword from 0.4 to 2.4.</summary>
+    /// <summary>A weapon child, reaching from near to far in front of its owner.</summary>
     static BoxCollider2D Weapon(GameObject owner, float near, float far, bool enabled)
     {
         var w = Make("Weapon", (near + far) / 2f, 0f, owner, "Weapon");
