@@ -2,10 +2,8 @@
 // It builds the scenes out of the scripts, feeds typed input, runs frames and prints what a
 // player would see. There is no art: objects are boxes, sounds are named placeholder clips.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -62,11 +60,12 @@ public static class Host
         }
         Input.buttons.Clear();
         Input.axes.Clear();
-        int frames = words.Length > 0 && int.TryParse(words[0], out var n) ? n : 1;
-        foreach (var word in words.Skip(1))
+        int frames = 1;
+        foreach (var word in words)
         {
             var pair = word.Split('=');
-            if (pair.Length == 1) Input.buttons.Add(word);
+            if (int.TryParse(word, out var n)) frames = n;
+            else if (pair.Length == 1) Input.buttons.Add(word);
             else if (pair[0] == "key") Input.keysDown.Add(Enum.Parse<KeyCode>(pair[1]));
             else if (pair[0] == "mouse") Input.mousePosition = new Vector3(Number(pair[1].Split(',')[0]), Number(pair[1].Split(',')[1]));
             else Input.axes[pair[0]] = Number(pair[1]);

@@ -37,6 +37,7 @@ public class HostTests : Play
         Assert.Equal("Credits", Run("click Credits"));
         Assert.Equal("Start", Run("1 key=Escape"));
         Assert.Equal("Instructions", Run("click Instructions"));
+        Assert.Equal("Instructions", Run("click LvlUp"));
         Assert.Equal("Start", Run("click StartGame"));
         Assert.StartsWith("Level", Run("click LvlUp"));
         Run("10 Horizontal=1");
