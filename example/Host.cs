@@ -219,6 +219,7 @@ public static class Host
 
         var e = Make("Enemy", 35f, 1f, tag: "Enemy");
         e.transform.localScale = new Vector3(-1f, 1f, 1f);
+        // A body without gravity, so that Lava's trigger reaches it.
         Body(e, 0f);
         Box(e, 1f, 2f, true);
         animator = e.AddComponent<Animator>();
