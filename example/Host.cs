@@ -153,10 +153,10 @@ public static class Host
     }
 
     /// <summary>A weapon child, reaching from near to far in front of its owner.</summary>
-    static BoxCollider2D Weapon(GameObject owner, float near, float far, bool enabled)
+    static BoxCollider2D Weapon(GameObject owner, float near, float far, bool enabled, float y = 0f, float height = 1f)
     {
-        var w = Make("Weapon", (near + far) / 2f, 0f, owner, "Weapon");
-        var box = Box(w, far - near, 1f, true, enabled);
+        var w = Make("Weapon", (near + far) / 2f, y, owner, "Weapon");
+        var box = Box(w, far - near, height, true, enabled);
         w.AddComponent<Weapon>();
         return box;
     }
@@ -244,9 +244,7 @@ public static class Host
         r.AddComponent<DropLoot>();
         Make("Sight", 0f, 0f, Make("Aimer", 0f, 0f, r)).AddComponent<RangedBro>();
         // The lower part of its body: it touches a shield, and never the bolts it fires.
-        var touch = Make("Weapon", 0f, -0.6f, r, "Weapon");
-        Box(touch, 1f, 0.8f, true);
-        touch.AddComponent<Weapon>();
+        Weapon(r, -0.5f, 0.5f, true, -0.6f, 0.8f);
 
         var m = Make("Minotaur", 95f, 1.5f, tag: "Enemy");
         Box(m, 2f, 3f, true);
