@@ -34,6 +34,7 @@ public class GroundChec : MonoBehaviour
             // Re-asserts grounded while touching, so leaving one of two overlapping grounds does
             // not leave the player airborne.
             p.grounded = true;
+            p.tellAnim();
         }
 
     }

@@ -32,6 +32,7 @@ public class GroundCheck : MonoBehaviour
         {
             // Stay restores grounded after an exit from one of two overlapping grounds.
             p.grounded = true;
+            p.tellAnim();
         }
 
     }

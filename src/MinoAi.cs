@@ -86,8 +86,7 @@ public class MinoAi : EnemyTemp
 
     protected override void PrimaryAtk()
     {
-        // At most one attack every 3 seconds after the last one started.
-        if (target != null && Vector3.Distance(target.position, gameObject.transform.position) <= atkRange && last_attack + 3f<Time.time)
+        if (target != null && Vector3.Distance(target.position, gameObject.transform.position) <= atkRange)
         {
             AnimatorStateInfo state = anim.GetCurrentAnimatorStateInfo(0);
             // In the Immobile state, a landed hit ends the attack early and returns to Idle.
@@ -102,7 +101,8 @@ public class MinoAi : EnemyTemp
                  hitLanded = false;
             	}
             }
-            else if (!anim.GetNextAnimatorStateInfo(0).IsTag("Immobile"))
+            // At most one attack every 3 seconds after the last one started.
+            else if (!anim.GetNextAnimatorStateInfo(0).IsTag("Immobile") && last_attack + 3f<Time.time)
             {
             	Debug.Log("Unfrozen");
             	// The weapon hitbox is live only from 0.5 s to 1 s after the attack starts,

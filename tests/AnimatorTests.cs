@@ -107,4 +107,17 @@ public class AnimatorTests : Play
         Assert.False(Host.wall);
         Assert.Equal("Credits", Run("200 Horizontal=1"));
     }
+
+    [Fact]
+    public void MinotaurEndsItsSwingOnceItLands()
+    {
+        Level();
+        Place(P, 90f, 1f);
+        Run("1 StanceChange", "50");
+        Place(P, Host.minotaur.transform.position.x - 2f, 1f);
+        for (int i = 0; i < 200 && !InState(Host.minotaur, "Attack"); i++) Run("1");
+        Run("40");
+        Assert.Equal(7, P.hp);
+        Assert.False(InState(Host.minotaur, "Attack"));
+    }
 }

@@ -26,6 +26,19 @@ public class PhysicsTests : Play
     }
 
     [Fact]
+    public void StaysOnTheGroundWalkingOffOneOfTwoOverlappingGrounds()
+    {
+        Level();
+        var step = new GameObject("Ground") { tag = "Ground" };
+        step.transform.position = new Vector3(3f, -0.5f);
+        step.AddComponent<BoxCollider2D>().size = new Vector2(2f, 1f);
+        Place(P, 3f, 1f);
+        Run("10", "20 Horizontal=1", "1");
+        Assert.True(P.grounded);
+        Assert.True(P.GetComponent<Animator>().GetBool("OnGround"));
+    }
+
+    [Fact]
     public void ThrowsSpearsTowardTheMouse()
     {
         Level();
