@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3, 4, 5 and 9: what the animator's states drive.</summary>
+/// <summary>What the animator's states drive.</summary>
 public class AnimatorTests : Play
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1, 12 and 13: running, the HUD and the scenes.</summary>
+/// <summary>Running, the HUD and the scenes.</summary>
 public class HostTests : Play
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2, 6, 7, 8, 10, 11 and 13: what the physics step's contacts drive.</summary>
+/// <summary>What the physics step's contacts drive.</summary>
 public class PhysicsTests : Play
 {
     static float Rise => P.GetComponent<Rigidbody2D>().velocity.y;
