@@ -19,7 +19,7 @@ public class DropLoot : MonoBehaviour
     	ammo = Resources.Load("Ammo") as GameObject;
 	}
 
-	public void DoStuff()
+	public void Drop()
 	{
 	    // Range(0,3) with ints gives 0, 1 or 2, so each outcome has a one-in-three chance and 0
 	    // drops nothing.

@@ -9,7 +9,7 @@ public class KillMeEnemy : KillMe
     public override void Kill()
     {
         DropLoot dl = gameObject.GetComponent<DropLoot>();
-        dl.DoStuff();
+        dl.Drop();
         SoundManager.PlaySound(death_sound);
         Destroy(gameObject);
     }
