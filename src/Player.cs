@@ -101,7 +101,7 @@ public class Player : Killable {
 		if (ammo >= 1 && currentCD <= 0) {
 			SoundManager.PlaySound (spear_sound);
 			GameObject projectile = Instantiate (proj, aim.position, aim.rotation) as GameObject;
-			projectile.GetComponent<Projectiles> ().BirthBud (tag, rangedAtk);
+			projectile.GetComponent<Projectiles> ().Init (tag, rangedAtk);
 			projectile.layer = 11;
 			currentCD = throwCD;
 			ammo -= 1;

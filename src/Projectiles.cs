@@ -18,7 +18,7 @@ public class Projectiles : MonoBehaviour {
 	/// <summary>
 	/// Must be called before Start runs so hits know whose tag to ignore.
 	/// </summary>
-	public void BirthBud(string parentTag, int damage) {
+	public void Init(string parentTag, int damage) {
 		this.parentTag = parentTag;
 		this.damage = damage;
 	}

@@ -80,7 +80,7 @@ public class RangedAtkLogic : EnemyTemp
         if (Vector2.Distance(targ.transform.position, gameObject.transform.position) < atkRange && currentAtkCd <= 0)
         {
             GameObject ball = Instantiate(projectile, Aimer.position, Aimer.rotation) as GameObject;
-            ball.GetComponent<Projectiles>().BirthBud("Enemy",atk);
+            ball.GetComponent<Projectiles>().Init("Enemy",atk);
             currentAtkCd = atkCd;
             // Fires along the Aimer's local right at 30 units per second.
             ball.GetComponent<Rigidbody2D>().velocity = Aimer.rotation * Vector3.right * 30f;

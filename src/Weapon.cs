@@ -14,7 +14,7 @@ public class Weapon : MonoBehaviour
     BoxCollider2D collider;
 
     bool care;
-    MinoAi Caring;
+    MinoAi minotaur;
 
     void Start()
     {
@@ -22,7 +22,7 @@ public class Weapon : MonoBehaviour
         // Only a boss weapon reports landed hits back, so the boss can cut its attack short.
         if(GetComponentInParent<MinoAi>()!=null){
         	care=true;
-        	Caring= GetComponentInParent<MinoAi>();
+        	minotaur= GetComponentInParent<MinoAi>();
         }
         parent = gameObject.GetComponentInParent<EnemyTemp>();
     }
@@ -42,7 +42,7 @@ public class Weapon : MonoBehaviour
             			{
                 			k.ImHit(atk);
                 			if(care){
-                				Caring.hitLanded=true;
+                				minotaur.hitLanded=true;
                 			}
                 		}
 					}
