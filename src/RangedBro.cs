@@ -23,7 +23,7 @@ public class RangedBro : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        spaceDif = (Vector2)player.transform.position - (Vector2)transform.parent.transform.position;
+        spaceDif = player.transform.position - transform.parent.transform.position;
         spaceDif.Normalize();
 
         // Atan2 gives the angle from +x in degrees, e.g. a target straight up gives 90.
